@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+[System.Serializable]
+public class slider : MonoBehaviour
+{
+      public void Main() {}
+}

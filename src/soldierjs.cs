@@ -1,0 +1,37 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class soldierjs : MonoBehaviour
+{
+
+      public Transform man ;
+      public Transform blood ;
+
+      public void  Start ()
+    {
+      }
+
+      /// <summary>
+      /// Only colliders whose names start with bullet count as hits.
+      /// </summary>
+      public void  OnTriggerEnter ( Collider o  )
+    {
+            Debug.Log(RuntimeServices.op_Addition(string.Empty,((Transform)(o.transform)).name));
+            bool gss_temp_1 = ((Transform)(o.transform)).name.StartsWith("bullet");
+            if(gss_temp_1)
+            {
+                  UnityEngine.Object.Instantiate(blood,o.transform.position,Quaternion.identity);
+                  Destroy(o.gameObject);
+                  man.transform.GetComponent<Animation>().CrossFade("hit");
+                  // Death is queued so it plays after the hit reaction finishes.
+                  man.transform.GetComponent<Animation>().CrossFadeQueued("death");
+            }
+
+      }
+
+      public void  Update ()
+    {
+      }
+      public void Main() {}
+}
