@@ -35,13 +35,9 @@ var spawner = new GameObject("spawner");
 spawner.transform.position = new Vector3(0, 0, 20);
 spawner.transform.rotation = new Quaternion(0, 1, 0, 0); // turned to face the soldier, down z
 spawner.AddComponent<ZN_ZombieCreator>().createThis = new[] { zombie };
-var camera = new GameObject("camera") { tag = "MainCamera" };
-camera.AddComponent<Camera>();
-camera.AddComponent<camswayjs>();
-var soldier = new GameObject("soldier").AddComponent<soldierjs>();
-var man = new GameObject("man").AddComponent<Animation>();
-soldier.man = man.transform;
-soldier.blood = blood.transform;
+GameObject camera = Scene.MainCamera();
+soldierjs soldier = Scene.Soldier(blood);
+var man = soldier.man.GetComponent<Animation>();
 var fpsText = new GameObject("ah").AddComponent<Text>();
 new GameObject("fps").AddComponent<fps>().ah = fpsText;
 
@@ -124,6 +120,24 @@ public static class Scene
 		behaviour.createThis = new[] { Model("zombie model A"), Model("zombie model B") };
 		behaviour.blood = blood;
 		return zombie;
+	}
+
+	// The main camera, with its shake.
+	public static GameObject MainCamera()
+	{
+		var camera = new GameObject("camera") { tag = "MainCamera" };
+		camera.AddComponent<Camera>();
+		camera.AddComponent<camswayjs>();
+		return camera;
+	}
+
+	// The soldier, with the man whose clips it plays and the blood it sheds.
+	public static soldierjs Soldier(GameObject blood)
+	{
+		var soldier = new GameObject("soldier").AddComponent<soldierjs>();
+		soldier.man = new GameObject("man").AddComponent<Animation>().transform;
+		soldier.blood = blood.transform;
+		return soldier;
 	}
 
 	static GameObject Model(string name)

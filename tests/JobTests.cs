@@ -140,7 +140,7 @@ public class JobTests : SceneTest
 	[Fact]
 	public void Camera_shake_decays_each_frame_and_offsets_the_main_cameras_rotation_and_F_sets_it_to_20()
 	{
-		GameObject camera = MainCamera();
+		GameObject camera = Scene.MainCamera();
 		camswayjs.shakeInt = 50;
 		Run(1);
 		Assert.Equal(50 - 5 * 50 * dt, camswayjs.shakeInt);
@@ -165,7 +165,7 @@ public class JobTests : SceneTest
 	[Fact]
 	public void Soldier_hit_by_a_bullet_bleeds_plays_hit_then_death_and_the_bullet_goes()
 	{
-		soldierjs soldier = Soldier();
+		soldierjs soldier = Scene.Soldier(Scene.Blood());
 		var man = soldier.man.GetComponent<Animation>();
 		Collider bullet = Scene.Collider("bullet 3", "Untagged");
 		bullet.transform.position = new Vector3(3, 1, 4);

@@ -80,7 +80,7 @@ public class RuleTests : SceneTest
 	[Fact]
 	public void Soldier_only_logs_a_collider_that_is_not_a_bullet()
 	{
-		soldierjs soldier = Soldier();
+		soldierjs soldier = Scene.Soldier(Scene.Blood());
 		Collider rock = Scene.Collider("rock", "Untagged");
 		Assert.Contains("rock", Log(() => soldier.OnTriggerEnter(rock)));
 		Run(1);
@@ -92,7 +92,7 @@ public class RuleTests : SceneTest
 	[Fact]
 	public void Shake_strength_below_0_is_set_to_0_and_moves_no_camera()
 	{
-		GameObject camera = MainCamera();
+		GameObject camera = Scene.MainCamera();
 		camswayjs.shakeInt = -3;
 		Run(1);
 		Assert.Equal(0F, camswayjs.shakeInt);

@@ -55,22 +55,6 @@ public abstract class SceneTest
 		return zombie;
 	}
 
-	protected static GameObject MainCamera()
-	{
-		var camera = new GameObject("camera") { tag = "MainCamera" };
-		camera.AddComponent<Camera>();
-		camera.AddComponent<camswayjs>();
-		return camera;
-	}
-
-	protected static soldierjs Soldier()
-	{
-		var soldier = new GameObject("soldier").AddComponent<soldierjs>();
-		soldier.man = new GameObject("man").AddComponent<Animation>().transform;
-		soldier.blood = Scene.Blood().transform;
-		return soldier;
-	}
-
 	protected static string Clip(ZN_ZombieBasicBehavior zombie)
 	{
 		return zombie.Zombie.GetComponent<Animation>().playingClip;
