@@ -16,8 +16,7 @@ public class JobTests : SceneTest
 		spawner.AddComponent<ZN_ZombieCreator>().createThis = new[] { Host.Prefab("a"), Host.Prefab("b") };
 		Run(64);
 		Assert.Single(Live<Transform>());
-		Run(1);
-		Run(12);
+		Run(13);
 		Assert.Equal(2, Live<Transform>().Length);
 		Run(1);
 		Transform[] spawned = Live<Transform>().Where(t => t.name != "spawner").ToArray();
