@@ -15,7 +15,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
       public BoxCollider myBoxCollider ;
       public GameObject blood ;
       public int HP  = 3;
-      public int HPCD ;
+      public float HPCD ;
       public GameObject Zombie ;
       public GameObject[] createThis ;
 
@@ -34,9 +34,8 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
 
       public void  Update ()
     {
-            // The cast truncates toward zero, so any HPCD of 1 or more drops straight to 0 within
-            // one frame.
-            if(HPCD > 0)HPCD = (int)(HPCD - Time.deltaTime);
+            // The hit cooldown runs down with the frame time.
+            if(HPCD > 0)HPCD = HPCD - Time.deltaTime;
             stateChangerCD -= Time.deltaTime;
             bool gss_temp_1 = !(stateChangerCD >= 0);
             if(gss_temp_1)
@@ -287,9 +286,8 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                         stateChangerCD = 0.7F;
                         // Gives 8 or 9, the two hit reactions.
                         zombieState = (int)(7 + Mathf.Ceil(UnityEngine.Random.value * 2));
-                        // The 0.7 value truncates to 0 when cast, so HPCD adds no cooldown between
-                        // hits.
-                        HPCD = (int)(tempCD);
+                        // Further blasts in the next 0.7 s only bleed.
+                        HPCD = tempCD;
                         HP -= 1;
                   }
 

@@ -81,11 +81,18 @@ public class JobTests : SceneTest
 			Assert.Contains(victim.zombieState, new[] { 8, 9 });
 			Run(1);
 			Assert.Equal(clips[victim.zombieState], Clip(victim));
+			if (hp == 1)
+				break;
+			// A second blast 0.69 s on is still in the 0.7 s hit cooldown: it only bleeds.
+			Run(43);
+			victim.OnTriggerEnter(explo);
+			Assert.Equal(2, victim.HP);
+			Run(1);
 		}
 		victim.OnTriggerEnter(explo);
 		Assert.Equal(7, victim.zombieState);
 		ZN_destroyThisTimed[] blood = Live<ZN_destroyThisTimed>();
-		Assert.Equal(3, blood.Length);
+		Assert.Equal(4, blood.Length);
 		Assert.Equal(victim.transform.position.ToString(), blood.Last().transform.position.ToString());
 		Run(1);
 		Assert.Equal("fallBack", Clip(victim));
