@@ -24,8 +24,8 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
             stateChangerCD = 3;
             zombieState = 2;
             // Ceil then minus one maps Random.value into 0..Length-1, e.g. Length 3 and value 0.5
-            // give ceil(1.5)=2, index 1. A value of exactly 0 gives index -1.
-            rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+            // give ceil(1.5)=2, index 1. A value of exactly 0 is raised to index 0.
+            rndNr = Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
             rndNr -= 1;
             // The model is parented to this object so Translate on this transform moves it too.
             Zombie = ((GameObject)(UnityEngine.Object.Instantiate(createThis[(int)rndNr],transform.position,transform.rotation)));
@@ -144,7 +144,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                   if(zombieState == 10 || zombieState == 11)
                 {
                         // Ceil of value*2 is 1 or 2, so the next state is 10 or 11.
-                        newZombieState = (int)(Mathf.Ceil(UnityEngine.Random.value * 2) + 9);
+                        newZombieState = (int)(Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * 2)) + 9);
                         stateChangerCD = 0.5F;
                   }
 
@@ -285,7 +285,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                 {
                         stateChangerCD = 0.7F;
                         // Gives 8 or 9, the two hit reactions.
-                        zombieState = (int)(7 + Mathf.Ceil(UnityEngine.Random.value * 2));
+                        zombieState = (int)(7 + Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * 2)));
                         // Further blasts in the next 0.7 s only bleed.
                         HPCD = tempCD;
                         HP -= 1;

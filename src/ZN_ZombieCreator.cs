@@ -22,9 +22,9 @@ using UnityScript.Lang;
             bool gss_temp_1 = !(CD >= 0);
             if(gss_temp_1)
             {
-                  // Same index mapping as elsewhere: ceil(value*Length)-1 gives 0..Length-1, or -1
-                  // if value is exactly 0.
-                  rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+                  // Same index mapping as elsewhere: ceil(value*Length)-1 gives 0..Length-1, and
+                  // a value of exactly 0 is raised to index 0.
+                  rndNr = Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
                   rndNr -= 1;
                   // X offset is -5..+5 around this transform; y and z are unchanged.
                   UnityEngine.Object.Instantiate(createThis[(int)rndNr],new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10,transform.position.y,transform.position.z),transform.rotation);
@@ -35,7 +35,7 @@ using UnityScript.Lang;
             // forward in z.
             if(Input.GetKeyDown("space"))
             {
-                  rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+                  rndNr = Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
                   rndNr -= 1;
                   UnityEngine.Object.Instantiate(createThis[(int)rndNr],new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10,transform.position.y,transform.position.z + (UnityEngine.Random.value * 13)),transform.rotation);
                   UnityEngine.Object.Instantiate(createThis[(int)rndNr],new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10,transform.position.y,transform.position.z + (UnityEngine.Random.value * 13)),transform.rotation);

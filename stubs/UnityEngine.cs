@@ -289,6 +289,11 @@ namespace UnityEngine
 		{
 			return (float)Math.Ceiling(f);
 		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 
 	public static class Random
