@@ -294,5 +294,4 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
             }
 
       }
-      public void Main() {}
 }

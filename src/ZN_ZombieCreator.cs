@@ -49,5 +49,4 @@ using UnityScript.Lang;
             }
 
       }
-      public void Main() {}
 }

@@ -17,5 +17,4 @@ public class ZN_destroyThisTimed : MonoBehaviour
       public void  Update ()
     {
       }
-      public void Main() {}
 }

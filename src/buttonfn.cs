@@ -28,5 +28,4 @@ public class buttonfn : MonoBehaviour
             can1.active = true;
             Application.LoadLevel(1);
       }
-      public void Main() {}
 }

@@ -42,5 +42,4 @@ public class camswayjs : MonoBehaviour
             }
 
       }
-      public void Main() {}
 }

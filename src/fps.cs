@@ -43,5 +43,4 @@ public class fps : MonoBehaviour
 
             ah.text = RuntimeServices.op_Addition(string.Empty,m_lastFramerate);
       }
-      public void Main() {}
 }

@@ -33,5 +33,4 @@ public class soldierjs : MonoBehaviour
       public void  Update ()
     {
       }
-      public void Main() {}
 }
