@@ -37,8 +37,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
             // The hit cooldown runs down with the frame time.
             if(HPCD > 0)HPCD = HPCD - Time.deltaTime;
             stateChangerCD -= Time.deltaTime;
-            bool gss_temp_1 = !(stateChangerCD >= 0);
-            if(gss_temp_1)
+            if(stateChangerCD < 0)
             {
                   // Normal re-roll interval is 1.5 to 2.5 seconds; some branches below shorten it.
                   stateChangerCD = 1.5F + UnityEngine.Random.value;
@@ -153,8 +152,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                   zombieState = newZombieState;
             }
 
-            bool gss_temp_2 = zombieState == 0;
-            if(gss_temp_2)
+            if(zombieState == 0)
             {
                   // CrossFade is only started when the clip is not already playing, so each frame
                   // does not restart the fade.
@@ -162,88 +160,76 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                   if(gss_temp_3)Zombie.GetComponent<Animation>().CrossFade("idle",0.3F);
             }
 
-            bool gss_temp_4 = zombieState == 1;
-            if(gss_temp_4)
+            if(zombieState == 1)
             {
                   transform.Translate(0,0,1 * Time.deltaTime);
                   bool gss_temp_5 = !Zombie.GetComponent<Animation>().IsPlaying("shamble");
                   if(gss_temp_5)Zombie.GetComponent<Animation>().CrossFade("shamble",0.3F);
             }
 
-            bool gss_temp_6 = zombieState == 2;
-            if(gss_temp_6)
+            if(zombieState == 2)
             {
                   transform.Translate(0,0,1 * Time.deltaTime);
                   bool gss_temp_7 = !Zombie.GetComponent<Animation>().IsPlaying("walk");
                   if(gss_temp_7)Zombie.GetComponent<Animation>().CrossFade("walk",0.3F);
             }
 
-            bool gss_temp_8 = zombieState == 3;
-            if(gss_temp_8)
+            if(zombieState == 3)
             {
                   bool gss_temp_9 = !Zombie.GetComponent<Animation>().IsPlaying("fallToFace");
                   if(gss_temp_9)Zombie.GetComponent<Animation>().CrossFade("fallToFace",0.1F);
             }
 
-            bool gss_temp_10 = zombieState == 4;
-            if(gss_temp_10)
+            if(zombieState == 4)
             {
                   bool gss_temp_11 = !Zombie.GetComponent<Animation>().IsPlaying("beginToCrawl");
                   if(gss_temp_11)Zombie.GetComponent<Animation>().CrossFade("beginToCrawl",0.1F);
             }
 
-            bool gss_temp_12 = zombieState == 5;
-            if(gss_temp_12)
+            if(zombieState == 5)
             {
                   transform.Translate(0,0,1 * Time.deltaTime);
                   bool gss_temp_13 = !Zombie.GetComponent<Animation>().IsPlaying("crawl");
                   if(gss_temp_13)Zombie.GetComponent<Animation>().CrossFade("crawl",0.1F);
             }
 
-            bool gss_temp_14 = zombieState == 6;
-            if(gss_temp_14)
+            if(zombieState == 6)
             {
                   bool gss_temp_15 = !Zombie.GetComponent<Animation>().IsPlaying("standUp");
                   if(gss_temp_15)Zombie.GetComponent<Animation>().CrossFade("standUp",0.1F);
             }
 
-            bool gss_temp_16 = zombieState == 7;
-            if(gss_temp_16)
+            if(zombieState == 7)
             {
                   bool gss_temp_17 = !Zombie.GetComponent<Animation>().IsPlaying("fallBack");
                   if(gss_temp_17)Zombie.GetComponent<Animation>().CrossFade("fallBack",0.1F);
             }
 
-            bool gss_temp_18 = zombieState == 8;
-            if(gss_temp_18)
+            if(zombieState == 8)
             {
                   bool gss_temp_19 = !Zombie.GetComponent<Animation>().IsPlaying("hit1");
                   if(gss_temp_19)Zombie.GetComponent<Animation>().CrossFade("hit1",0.1F);
             }
 
-            bool gss_temp_20 = zombieState == 9;
-            if(gss_temp_20)
+            if(zombieState == 9)
             {
                   bool gss_temp_21 = !Zombie.GetComponent<Animation>().IsPlaying("hit2");
                   if(gss_temp_21)Zombie.GetComponent<Animation>().CrossFade("hit2",0.1F);
             }
 
-            bool gss_temp_22 = zombieState == 10;
-            if(gss_temp_22)
+            if(zombieState == 10)
             {
                   bool gss_temp_23 = !Zombie.GetComponent<Animation>().IsPlaying("attack1");
                   if(gss_temp_23)Zombie.GetComponent<Animation>().CrossFade("attack1",0.1F);
             }
 
-            bool gss_temp_24 = zombieState == 11;
-            if(gss_temp_24)
+            if(zombieState == 11)
             {
                   bool gss_temp_25 = !Zombie.GetComponent<Animation>().IsPlaying("attack2");
                   if(gss_temp_25)Zombie.GetComponent<Animation>().CrossFade("attack2",0.1F);
             }
 
-            bool gss_temp_26 = zombieState == 12;
-            if(gss_temp_26)
+            if(zombieState == 12)
             {
                   // State 12 moves three times as fast as the other moving states.
                   transform.Translate(0,0,3 * Time.deltaTime);
@@ -258,8 +244,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
             float tempCD  = 0.7F;
             // The state-10 check keeps a zombie that is already in state 10 from being reset on
             // each barrier contact.
-            bool gss_temp_28 = other.tag == "barrier" && zombieState != 10;
-            if(gss_temp_28)
+            if(other.tag == "barrier" && zombieState != 10)
             {
                   Debug.Log("Barrier found");
                   zombieState = 10;
@@ -268,20 +253,17 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
                   stateChangerCD = 0.01F;
             }
 
-            bool gss_temp_29 = other.tag == "explo";
-            if(gss_temp_29)
+            if(other.tag == "explo")
             {
                   UnityEngine.Object.Instantiate(blood,transform.position,transform.rotation);
                   // At HP 1 a hit kills without the HPCD check.
-                  bool gss_temp_30 = HP == 1;
-                  if(gss_temp_30)
+                  if(HP == 1)
                 {
                         zombieState = 7;
                         stateChangerCD = 0.01F;
                   }
 
-                  bool gss_temp_31 = HP > 1 && HPCD <= 0;
-                  if(gss_temp_31)
+                  if(HP > 1 && HPCD <= 0)
                 {
                         stateChangerCD = 0.7F;
                         // Gives 8 or 9, the two hit reactions.

@@ -19,8 +19,7 @@ using UnityScript.Lang;
       public void  Update ()
     {
             CD -= Time.deltaTime;
-            bool gss_temp_1 = !(CD >= 0);
-            if(gss_temp_1)
+            if(CD < 0)
             {
                   // Same index mapping as elsewhere: ceil(value*Length)-1 gives 0..Length-1, and
                   // a value of exactly 0 is raised to index 0.

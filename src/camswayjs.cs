@@ -16,14 +16,12 @@ public class camswayjs : MonoBehaviour
     {
             // F sets the strength to 20 for testing.
             if(Input.GetKeyDown("f"))shakeInt = 20;
-            bool gss_temp_1 = !(shakeInt >= 0);
-            if(gss_temp_1)shakeInt = 0;
+            if(shakeInt < 0)shakeInt = 0;
             // The drop is proportional to the current strength, an exponential decay; with
             // decrease 5 at 60 fps strength falls by about 8% per frame.
             if(shakeInt != 0)shakeInt -= 1 * decrease * shakeInt * Time.deltaTime;
             Transform cam  = Camera.main.transform;
-            bool gss_temp_2 = !(shakeInt <= 0);
-            if(gss_temp_2)
+            if(shakeInt > 0)
             {
                   // Quaternion components are edited directly, so the rotation is not normalised
                   // after the offset.

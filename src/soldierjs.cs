@@ -18,8 +18,7 @@ public class soldierjs : MonoBehaviour
       public void  OnTriggerEnter ( Collider o  )
     {
             Debug.Log(RuntimeServices.op_Addition(string.Empty,((Transform)(o.transform)).name));
-            bool gss_temp_1 = ((Transform)(o.transform)).name.StartsWith("bullet");
-            if(gss_temp_1)
+            if(((Transform)(o.transform)).name.StartsWith("bullet"))
             {
                   UnityEngine.Object.Instantiate(blood,o.transform.position,Quaternion.identity);
                   Destroy(o.gameObject);
