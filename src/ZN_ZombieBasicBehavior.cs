@@ -28,7 +28,7 @@ public class ZN_ZombieBasicBehavior : MonoBehaviour
             rndNr = Mathf.Max(1,Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
             rndNr -= 1;
             // The model is parented to this object so Translate on this transform moves it too.
-            Zombie = ((GameObject)(UnityEngine.Object.Instantiate(createThis[(int)rndNr],transform.position,transform.rotation)));
+            Zombie = UnityEngine.Object.Instantiate(createThis[(int)rndNr],transform.position,transform.rotation);
             Zombie.transform.parent = transform;
       }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 using Boo.Lang.Runtime;
 
 /// <summary>
@@ -31,7 +30,7 @@ public class fps : MonoBehaviour
             // 0.5 s shows 60.
             if(m_timeCounter >= m_refreshTime)
             {
-                  m_lastFramerate = UnityBuiltins.parseFloat(m_frameCounter / m_timeCounter);
+                  m_lastFramerate = m_frameCounter / m_timeCounter;
                   m_frameCounter = 0;
                   m_timeCounter = 0;
             }

@@ -17,8 +17,8 @@ public class soldierjs : MonoBehaviour
       /// </summary>
       public void  OnTriggerEnter ( Collider o  )
     {
-            Debug.Log(RuntimeServices.op_Addition(string.Empty,((Transform)(o.transform)).name));
-            if(((Transform)(o.transform)).name.StartsWith("bullet"))
+            Debug.Log(RuntimeServices.op_Addition(string.Empty,o.transform.name));
+            if(o.transform.name.StartsWith("bullet"))
             {
                   UnityEngine.Object.Instantiate(blood,o.transform.position,Quaternion.identity);
                   Destroy(o.gameObject);

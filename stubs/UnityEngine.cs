@@ -44,6 +44,12 @@ namespace UnityEngine
 			return copies[original];
 		}
 
+		// The typed form, which the scripts' calls pick: a copy of a GameObject is a GameObject.
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		{
+			return (T)Instantiate((Object)original, position, rotation);
+		}
+
 		public static void Destroy(Object obj)
 		{
 			Destroy(obj, 0);
